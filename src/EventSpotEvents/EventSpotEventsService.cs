@@ -110,11 +110,7 @@ namespace LannoMex.EventSpotEvents
         {
             var createPromoCodeModel = new CreatePromoCodeModel<T>() { EventId = eventId, PromoCode = promoCode };
 
-            // This call validates through the model's own Validate method rather than through
-            // validationService. A stub validation service injected through the internal
-            // constructor therefore does not cover this method.
-            createPromoCodeModel.Validate();
-
+            validationService.Validate(createPromoCodeModel);
 
             var result = await webServiceRequest.PostDeserializedAsync<T, PromoCodeResponse>(new Uri(createPromoCodeModel.GenerateEndpoint(settings)), settings.AuthToken, promoCode);
 
@@ -376,7 +372,7 @@ namespace LannoMex.EventSpotEvents
         {
             var updatePromoCodeModel = new UpdatePromoCodeModel<T>() { EventId = eventId, PromoCodeId = promoCodeId, PromoCode = promoCode };
 
-            // Unlike CreatePromoCodeAsync, this goes through the injected validationService.
+            // As in CreatePromoCodeAsync, this goes through the injected validationService.
             validationService.Validate(updatePromoCodeModel);
 
             // As with creation, the body is serialized as T, and the reply is read as

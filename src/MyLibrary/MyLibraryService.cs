@@ -238,9 +238,8 @@ namespace LannoMex.MyLibrary
         public async Task<PaginatedResult<LibraryFolder>> GetLibraryFolderCollectionAsync(int limit = 50, LibrarySortBy sortBy = LibrarySortBy.CreatedDateDesc)
         {
             GetLibraryFolderCollectionModel model = new GetLibraryFolderCollectionModel();
-            // Only the limit is copied into the model; the sortBy argument is not applied to this
-            // request.
             model.QueryLimit = limit;
+            model.QuerySortBy = sortBy;
 
             validationService.Validate(model);
 

@@ -39,7 +39,8 @@ namespace LannoMex.ContactLists.Models
     }
 
     /// <summary>
-    /// Validates only the list body, not ListId, since the override does not call the base check.
+    /// Validates ListId through the base check and then the list body; the errors of both are
+    /// returned together.
     /// </summary>
     internal class UpdateContactListModel : ListIdModel
     {
@@ -47,7 +48,9 @@ namespace LannoMex.ContactLists.Models
 
         public override System.Collections.Generic.IEnumerable<Exceptions.ValidationError> Validate()
         {
-            return LannoMex.Validation.Validator.Validate<ContactList, ContactLists.Validation.ContactListValidator>(List);
+            var errors = new System.Collections.Generic.List<Exceptions.ValidationError>(base.Validate());
+            errors.AddRange(LannoMex.Validation.Validator.Validate<ContactList, ContactLists.Validation.ContactListValidator>(List));
+            return errors;
         }
     }
 }

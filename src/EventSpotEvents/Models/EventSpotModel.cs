@@ -2,6 +2,7 @@ using FluentValidation.Results;
 using LannoMex.Exceptions;
 using LannoMex.Helpers;
 using LannoMex.Models;
+using Newtonsoft.Json;
 using System.Collections.Generic;
 
 namespace LannoMex.EventSpotEvents.Models
@@ -112,6 +113,261 @@ namespace LannoMex.EventSpotEvents.Models
         public override string GenerateEndpoint(ICyteTraSettings settings)
         {
             return string.Format("{0}{1}/{2}/items/{3}/attributes?api_key={4}", settings.BaseUrl, EnumStrings.ServiceEndpointStrings[ServiceEndpoint.EventSpotEvents], EventId, ItemId, settings.ApiKey);
+        }
+    }
+
+    /// <summary>
+    /// One patch operation that sets the event's status: cancelled for true, active for false.
+    /// </summary>
+    internal class PublishCancelModel
+    {
+        public PublishCancelModel(bool cancel)
+        {
+            Value = EnumStrings.GetEnumMappings<EventSpotStatus>()[cancel ? EventSpotStatus.Cancelled : EventSpotStatus.Active];
+        }
+
+        [JsonProperty("op")]
+        public string Op { get; } = "replace";
+
+        [JsonProperty("path")]
+        public string Path { get; } = "/status";
+
+        [JsonProperty("value")]
+        public string Value { get; }
+    }
+
+    public class EventSpotFeeInfoModel : EventSpotFeesModel
+    {
+        public string FeeId { get; set; }
+
+        public override IEnumerable<ValidationError> Validate()
+        {
+            var errors = new List<ValidationError>();
+            errors.AddRange(base.Validate());
+            errors.AddRange(LannoMex.Validation.Validator.Validate<EventSpotFeeInfoModel, EventSpotEvents.Validation.EventSpotFeeInfoModelValidator>(this));
+            return errors;
+        }
+
+        public override string GenerateEndpoint(ICyteTraSettings settings)
+        {
+            return string.Format("{0}{1}/{2}/fees/{3}?api_key={4}", settings.BaseUrl, EnumStrings.ServiceEndpointStrings[ServiceEndpoint.EventSpotEvents], EventId, FeeId, settings.ApiKey);
+        }
+    }
+
+    internal class UpdateEventFeeModel : EventSpotFeeInfoModel
+    {
+        public EventFee EventFee { get; set; }
+
+        public override IEnumerable<ValidationError> Validate()
+        {
+            var errors = new List<ValidationError>();
+            errors.AddRange(base.Validate());
+            errors.AddRange(LannoMex.Validation.Validator.Validate<EventFee, EventSpotEvents.Validation.EventFeeValidator>(EventFee));
+            return errors;
+        }
+    }
+
+    public class EventSpotItemsModel : EventSpotIndividualModel
+    {
+        public override string GenerateEndpoint(ICyteTraSettings settings)
+        {
+            return string.Format("{0}{1}/{2}/items?api_key={3}", settings.BaseUrl, EnumStrings.ServiceEndpointStrings[ServiceEndpoint.EventSpotEvents], EventId, settings.ApiKey);
+        }
+    }
+
+    internal class CreateItemModel : EventSpotItemsModel
+    {
+        public Item Item { get; set; }
+
+        public override IEnumerable<ValidationError> Validate()
+        {
+            var errors = new List<ValidationError>();
+            errors.AddRange(base.Validate());
+            errors.AddRange(LannoMex.Validation.Validator.Validate<Item, EventSpotEvents.Validation.ItemValidator>(Item));
+            return errors;
+        }
+    }
+
+    internal class UpdateItemModel : EventSpotItemInfoModel
+    {
+        public Item Item { get; set; }
+
+        public override IEnumerable<ValidationError> Validate()
+        {
+            var errors = new List<ValidationError>();
+            errors.AddRange(base.Validate());
+            errors.AddRange(LannoMex.Validation.Validator.Validate<Item, EventSpotEvents.Validation.ItemValidator>(Item));
+            return errors;
+        }
+    }
+
+    internal class CreateItemAttributeModel : EventSpotItemAttributesModel
+    {
+        public ItemAttribute ItemAttribute { get; set; }
+
+        public override IEnumerable<ValidationError> Validate()
+        {
+            var errors = new List<ValidationError>();
+            errors.AddRange(base.Validate());
+            errors.AddRange(LannoMex.Validation.Validator.Validate<ItemAttribute, EventSpotEvents.Validation.ItemAttributeValidator>(ItemAttribute));
+            return errors;
+        }
+    }
+
+    public class EventSpotItemAttributeInfoModel : EventSpotItemAttributesModel
+    {
+        public string AttributeId { get; set; }
+
+        public override IEnumerable<ValidationError> Validate()
+        {
+            var errors = new List<ValidationError>();
+            errors.AddRange(base.Validate());
+            errors.AddRange(LannoMex.Validation.Validator.Validate<EventSpotItemAttributeInfoModel, EventSpotEvents.Validation.EventSpotItemAttributeInfoModelValidator>(this));
+            return errors;
+        }
+
+        public override string GenerateEndpoint(ICyteTraSettings settings)
+        {
+            return string.Format("{0}{1}/{2}/items/{3}/attributes/{4}?api_key={5}", settings.BaseUrl, EnumStrings.ServiceEndpointStrings[ServiceEndpoint.EventSpotEvents], EventId, ItemId, AttributeId, settings.ApiKey);
+        }
+    }
+
+    internal class UpdateItemAttributeModel : EventSpotItemAttributeInfoModel
+    {
+        public ItemAttribute ItemAttribute { get; set; }
+
+        public override IEnumerable<ValidationError> Validate()
+        {
+            var errors = new List<ValidationError>();
+            errors.AddRange(base.Validate());
+            errors.AddRange(LannoMex.Validation.Validator.Validate<ItemAttribute, EventSpotEvents.Validation.ItemAttributeValidator>(ItemAttribute));
+            return errors;
+        }
+    }
+
+    public class EventSpotPromoCodesModel : EventSpotIndividualModel
+    {
+        public override string GenerateEndpoint(ICyteTraSettings settings)
+        {
+            return string.Format("{0}{1}/{2}/promocodes?api_key={3}", settings.BaseUrl, EnumStrings.ServiceEndpointStrings[ServiceEndpoint.EventSpotEvents], EventId, settings.ApiKey);
+        }
+    }
+
+    public class EventSpotPromoCodeInfoModel : EventSpotPromoCodesModel
+    {
+        public string PromoCodeId { get; set; }
+
+        public override IEnumerable<ValidationError> Validate()
+        {
+            var errors = new List<ValidationError>();
+            errors.AddRange(base.Validate());
+            errors.AddRange(LannoMex.Validation.Validator.Validate<EventSpotPromoCodeInfoModel, EventSpotEvents.Validation.EventSpotPromoCodeInfoModelValidator>(this));
+            return errors;
+        }
+
+        public override string GenerateEndpoint(ICyteTraSettings settings)
+        {
+            return string.Format("{0}{1}/{2}/promocodes/{3}?api_key={4}", settings.BaseUrl, EnumStrings.ServiceEndpointStrings[ServiceEndpoint.EventSpotEvents], EventId, PromoCodeId, settings.ApiKey);
+        }
+    }
+
+    internal class CreatePromoCodeModel<T> : EventSpotPromoCodesModel
+        where T : PromoCode
+    {
+        public T PromoCode { get; set; }
+
+        public override IEnumerable<ValidationError> Validate()
+        {
+            var errors = new List<ValidationError>();
+            errors.AddRange(base.Validate());
+            errors.AddRange(LannoMex.Validation.Validator.Validate<PromoCode, EventSpotEvents.Validation.PromoCodeValidator>(PromoCode));
+            return errors;
+        }
+    }
+
+    internal class UpdatePromoCodeModel<T> : EventSpotPromoCodeInfoModel
+        where T : PromoCode
+    {
+        public T PromoCode { get; set; }
+
+        public override IEnumerable<ValidationError> Validate()
+        {
+            var errors = new List<ValidationError>();
+            errors.AddRange(base.Validate());
+            errors.AddRange(LannoMex.Validation.Validator.Validate<PromoCode, EventSpotEvents.Validation.PromoCodeValidator>(PromoCode));
+            return errors;
+        }
+    }
+
+    public class EventSpotRegistrantInfoModel : EventSpotIndividualModel
+    {
+        public string RegistrantId { get; set; }
+
+        public override IEnumerable<ValidationError> Validate()
+        {
+            var errors = new List<ValidationError>();
+            errors.AddRange(base.Validate());
+            errors.AddRange(LannoMex.Validation.Validator.Validate<EventSpotRegistrantInfoModel, EventSpotEvents.Validation.EventSpotRegistrantInfoModelValidator>(this));
+            return errors;
+        }
+
+        public override string GenerateEndpoint(ICyteTraSettings settings)
+        {
+            return string.Format("{0}{1}/{2}/registrants/{3}?api_key={4}", settings.BaseUrl, EnumStrings.ServiceEndpointStrings[ServiceEndpoint.EventSpotEvents], EventId, RegistrantId, settings.ApiKey);
+        }
+    }
+
+    public class GetEventRegistrantsModel : EventSpotIndividualModel
+    {
+        public int Limit { get; set; }
+
+        public override IEnumerable<ValidationError> Validate()
+        {
+            var errors = new List<ValidationError>();
+            errors.AddRange(base.Validate());
+            errors.AddRange(LannoMex.Validation.Validator.Validate<GetEventRegistrantsModel, EventSpotEvents.Validation.GetEventRegistrantsModelValidator>(this));
+            return errors;
+        }
+
+        /// <summary>
+        /// A limit of 50 adds nothing to the address; for example, 200 adds "&amp;limit=200".
+        /// </summary>
+        public override string GenerateEndpoint(ICyteTraSettings settings)
+        {
+            var endpoint = string.Format("{0}{1}/{2}/registrants?api_key={3}", settings.BaseUrl, EnumStrings.ServiceEndpointStrings[ServiceEndpoint.EventSpotEvents], EventId, settings.ApiKey);
+            return Limit != 50 ? endpoint + "&limit=" + Limit : endpoint;
+        }
+    }
+
+    public class GetEventsModel : EventSpotModel, LannoMex.Validation.IValidatable
+    {
+        public int Limit { get; set; }
+
+        public IEnumerable<ValidationError> Validate()
+        {
+            return LannoMex.Validation.Validator.Validate<GetEventsModel, EventSpotEvents.Validation.GetEventsModelValidator>(this);
+        }
+
+        /// <summary>
+        /// A limit of 50 adds nothing to the address; for example, 10 adds "&amp;limit=10".
+        /// </summary>
+        public override string GenerateEndpoint(ICyteTraSettings settings)
+        {
+            var endpoint = base.GenerateEndpoint(settings);
+            return Limit != 50 ? endpoint + "&limit=" + Limit : endpoint;
+        }
+    }
+
+    internal class UpdateEventModel : EventSpotIndividualModel
+    {
+        public Event Event { get; set; }
+
+        public override IEnumerable<ValidationError> Validate()
+        {
+            var errors = new List<ValidationError>();
+            errors.AddRange(base.Validate());
+            errors.AddRange(LannoMex.Validation.Validator.Validate<Event, LannoMex.Validation.EventValidator>(Event));
+            return errors;
         }
     }
 }

@@ -1,0 +1,11 @@
+using LannoMex.Models;
+using Newtonsoft.Json;
+
+namespace LannoMex.Helpers
+{
+    public class Meta
+    {
+        [JsonProperty("pagination")]
+        public Pagination Pagination { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace LannoMex.Validation
+{
+    internal interface IValidationService
+    {
+        void Validate(IValidatable model);
+    }
+}
