@@ -21,6 +21,11 @@ namespace CyteTraServer
             var store = new Store(app.Configuration["SeedFile"]);
             var gate = new SemaphoreSlim(1);
 
+            // An error without a body of its own, such as an unknown route, still answers with the
+            // API's error body.
+            app.UseStatusCodePages(context =>
+                Error(context.HttpContext.Response.StatusCode, "http_error", "Status " + context.HttpContext.Response.StatusCode).ExecuteAsync(context.HttpContext));
+
             app.Use(async (context, next) =>
             {
                 if (context.Request.Query["api_key"] != apiKey || context.Request.Headers.Authorization != "Bearer " + authToken)
