@@ -113,7 +113,7 @@ namespace CyteTraServer
                     return StandIn.NotFound(id);
                 }
 
-                if (fileIds.FirstOrDefault(f => !store.Files.ContainsKey(f)) is { } unknown)
+                if (UnknownFile(store, fileIds) is { } unknown)
                 {
                     return StandIn.NotFound(unknown);
                 }
@@ -188,7 +188,7 @@ namespace CyteTraServer
             v2.MapGet("/library/files/uploadstatus/{ids}", (string ids) =>
             {
                 var fileIds = ids.Split(',');
-                if (fileIds.FirstOrDefault(f => !store.Files.ContainsKey(f)) is { } unknown)
+                if (UnknownFile(store, fileIds) is { } unknown)
                 {
                     return StandIn.NotFound(unknown);
                 }
@@ -234,7 +234,7 @@ namespace CyteTraServer
             v2.MapDelete("/library/files/{ids}", (string ids) =>
             {
                 var fileIds = ids.Split(',');
-                if (fileIds.FirstOrDefault(f => !store.Files.ContainsKey(f)) is { } unknown)
+                if (UnknownFile(store, fileIds) is { } unknown)
                 {
                     return StandIn.NotFound(unknown);
                 }
@@ -254,6 +254,8 @@ namespace CyteTraServer
         private static string FileUri(HttpContext context, string id) => Origin(context) + "/v2/library/files/" + id;
 
         private static bool IsFolder(Store store, string id) => id == "0" || (id != null && store.Folders.ContainsKey(id));
+
+        private static string UnknownFile(Store store, IEnumerable<string> fileIds) => fileIds.FirstOrDefault(f => !store.Files.ContainsKey(f));
 
         private static bool IsTrashed(JsonObject file) => (string)file["status"] == "DELETED";
 

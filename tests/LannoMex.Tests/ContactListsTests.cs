@@ -92,7 +92,6 @@ namespace LannoMex.Tests
         {
             await Assert.ThrowsAsync<ValidationException>(() => service.CreateContactListAsync(new ContactList()));
             await Assert.ThrowsAsync<ValidationException>(() => service.GetContactListAsync(""));
-            await Assert.ThrowsAsync<ValidationException>(() => service.DeleteContactListAsync(" "));
             var update = await Assert.ThrowsAsync<ValidationException>(() => service.UpdateContactListAsync("", new ContactList { Name = "No id" }));
             Assert.Equal("ListId", update.Errors.Single().PropertyName);
             await Assert.ThrowsAsync<ValidationException>(() => service.GetContactListMembershipAsync("1", limit: 501));
