@@ -25,7 +25,7 @@ namespace LannoMex.Helpers
         public async Task<PaginatedResult<T>> GetNextPage(ICyteTraSettings settings)
         {
             // With no next link, an empty result comes back with Meta and Results both null.
-            if (Meta.Pagination.NextLink == null)
+            if (Meta?.Pagination?.NextLink == null)
                 return new PaginatedResult<T>();
 
             // Remove the api version from the nextlink

@@ -289,7 +289,7 @@ namespace LannoMex.MyLibrary
         /// The root folder cannot be updated.
         /// The default folder is named 'root' with an id of "0"</param>
         /// <param name="name">Indicates how the <see cref="LibraryFolder"/> will be renamed.</param>
-        /// <param name="parentId">Indicates the parent <see cref="LibraryFolder"/> this folder will be moved to.</param>
+        /// <param name="parentId">Indicates the parent <see cref="LibraryFolder"/> this folder will be moved to; null keeps its current parent.</param>
         /// <param name="includePayload">When true, the <see cref="LibraryFolder"/> payload is returned in the API response.</param>
         /// <returns>A <see cref="LibraryFolder"/></returns>
         public async Task<LibraryFolder> UpdateLibraryFolderAsync(string folderId, string name, string parentId, SdkBoolean includePayload)
@@ -297,14 +297,13 @@ namespace LannoMex.MyLibrary
             UpdateLibraryFolderModel model = new UpdateLibraryFolderModel();
             model.FolderId = folderId;
             model.Name = name;
-            // A null parent is sent as "0", the root folder, so a rename without a parent moves
-            // the folder to root rather than leaving the parent unset.
-            model.ParentId = parentId ?? "0";
+            // A null parent keeps the folder's current parent, so a rename does not move it.
+            model.ParentId = parentId ?? (await this.GetLibraryFolderAsync(folderId)).ParentId;
             model.IncludePayload = includePayload;
 
             validationService.Validate(model);
             
-            // The model is sent as the body, with the parent ID already defaulted to "0" above.
+            // The model is sent as the body, with the parent ID already filled in above.
             return await webServiceRequest.PutDeserializedAsync<UpdateLibraryFolderModel, LibraryFolder>(new System.Uri(model.GenerateEndpoint(settings)), settings.AuthToken, model);
         }
 

@@ -48,8 +48,8 @@ namespace LannoMex.Reports
             if (this.CreatedSince != null)
             {
                 // The "o" round-trip format keeps the full date, time and offset, e.g.
-                // 2020-01-02T03:04:05.0000000Z.
-                endpoint.AppendFormat("&created_since={0}", this.CreatedSince.Value.ToString("o"));
+                // 2020-01-02T03:04:05.0000000Z, escaped so that a "+" offset is not read as a space.
+                endpoint.AppendFormat("&created_since={0}", Uri.EscapeDataString(this.CreatedSince.Value.ToString("o")));
             }
 
             return endpoint.ToString();

@@ -76,9 +76,6 @@ namespace CyteTraServer
 
         public static JsonArray Array(IEnumerable<JsonObject> items) => new JsonArray(items.Select(i => i.DeepClone()).ToArray());
 
-        /// <summary>
-        /// modified_since arrives as a round-trip date whose "+" may have been read as a space.
-        /// </summary>
         public static IEnumerable<JsonObject> ModifiedSince(HttpContext context, IEnumerable<JsonObject> items)
         {
             string since = context.Request.Query["modified_since"];
@@ -87,7 +84,7 @@ namespace CyteTraServer
                 return items;
             }
 
-            var from = DateTimeOffset.Parse(since.Replace(' ', '+'), CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal);
+            var from = DateTimeOffset.Parse(since, CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal);
             return items.Where(i => DateTimeOffset.Parse((string)i["modified_date"], CultureInfo.InvariantCulture) >= from);
         }
 

@@ -63,7 +63,7 @@ namespace LannoMex.Tests
         public async Task ModifiedSinceKeepsWhatChangedAfterIt()
         {
             var before = await service.CreateContactListAsync(new ContactList { Name = "Before" });
-            // A local time is written with its offset, whose "+" reaches the server as a space.
+            // A local time is written with its offset, whose "+" must be escaped in the address.
             var since = DateTime.Now;
             var after = await service.CreateContactListAsync(new ContactList { Name = "After" });
 
@@ -71,7 +71,7 @@ namespace LannoMex.Tests
             Assert.Contains(after.Id, lists);
             Assert.DoesNotContain(before.Id, lists);
 
-            var members = await service.GetContactListMembershipAsync("1", new DateTime(2026, 3, 1, 0, 0, 0, DateTimeKind.Utc));
+            var members = await service.GetContactListMembershipAsync("1", new DateTime(2026, 3, 1, 0, 0, 0, DateTimeKind.Utc).ToLocalTime());
             Assert.Equal(new[] { "12", "13" }, members.Results.Select(c => c.Id));
         }
 

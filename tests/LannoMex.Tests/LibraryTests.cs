@@ -62,13 +62,13 @@ namespace LannoMex.Tests
 
             var renamed = await service.UpdateLibraryFolderAsync(child.FolderId, "Gamma", null, SdkBoolean.True);
             Assert.Equal("Gamma", renamed.Name);
-            Assert.Equal("0", renamed.ParentId);
+            Assert.Equal(parent.FolderId, renamed.ParentId);
 
-            Assert.Null(await service.UpdateLibraryFolderAsync(child.FolderId, "Delta", parent.FolderId, SdkBoolean.False));
-            Assert.Equal(parent.FolderId, (await service.GetLibraryFolderAsync(child.FolderId)).ParentId);
+            Assert.Null(await service.UpdateLibraryFolderAsync(child.FolderId, "Delta", "0", SdkBoolean.False));
+            Assert.Equal("0", (await service.GetLibraryFolderAsync(child.FolderId)).ParentId);
 
             await service.DeleteLibraryFolderAsync(parent.FolderId);
-            var gone = await Assert.ThrowsAsync<WebServiceException>(() => service.GetLibraryFolderAsync(child.FolderId));
+            var gone = await Assert.ThrowsAsync<WebServiceException>(() => service.GetLibraryFolderAsync(parent.FolderId));
             Assert.Equal(HttpStatusCode.NotFound, gone.StatusCode);
         }
 
@@ -142,7 +142,7 @@ namespace LannoMex.Tests
         public async Task BadInputIsRefusedBeforeAnyRequest()
         {
             await Assert.ThrowsAsync<ValidationException>(() => service.GetLibraryFileAsync(""));
-            await Assert.ThrowsAsync<ValidationException>(() => AddAsync("a.tx", LibraryFileType.Txt));
+            await Assert.ThrowsAsync<ValidationException>(() => AddAsync(new string('a', 77) + ".txt", LibraryFileType.Txt));
             await Assert.ThrowsAsync<ValidationException>(() => service.GetLibraryFilesAsync(0));
             await Assert.ThrowsAsync<ValidationException>(() => service.GetLibraryFolderCollectionAsync(0));
             await Assert.ThrowsAsync<ValidationException>(() => service.DeleteLibraryFilesAsync(new[] { "1", " " }));

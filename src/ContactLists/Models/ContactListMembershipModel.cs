@@ -40,8 +40,9 @@ namespace LannoMex.ContactLists.Models
 
             if (this.ModifiedSince != null)
             {
-                // The round-trip "o" format keeps the time zone offset in the filter.
-                endpoint.AppendFormat("&modified_since={0}", this.ModifiedSince.Value.ToString("o"));
+                // The round-trip "o" format keeps the time zone offset in the filter; escaping keeps
+                // its "+" from being read as a space.
+                endpoint.AppendFormat("&modified_since={0}", Uri.EscapeDataString(this.ModifiedSince.Value.ToString("o")));
             }
 
             return endpoint.ToString();

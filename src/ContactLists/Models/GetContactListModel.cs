@@ -15,7 +15,7 @@ namespace LannoMex.ContactLists.Models
         public string GenerateEndpoint()
         {
            return ModifiedSince == null ? string.Format("{0}{1}?api_key={2}", Settings.BaseUrl, EnumStrings.ServiceEndpointStrings[ServiceEndpoint.ContactList], Settings.ApiKey)
-                                        : string.Format("{0}{1}?api_key={2}&modified_since={3}", Settings.BaseUrl, EnumStrings.ServiceEndpointStrings[ServiceEndpoint.ContactList], Settings.ApiKey, ModifiedSince.Value.ToString("o"));
+                                        : string.Format("{0}{1}?api_key={2}&modified_since={3}", Settings.BaseUrl, EnumStrings.ServiceEndpointStrings[ServiceEndpoint.ContactList], Settings.ApiKey, Uri.EscapeDataString(ModifiedSince.Value.ToString("o")));
         }
     }
 

@@ -44,8 +44,8 @@ namespace LannoMex.Contacts.Models
         public string GenerateEndpoint()
         {
             var endpoint = new StringBuilder(string.Format("{0}{1}?api_key={2}", this.Settings.BaseUrl, EnumStrings.ServiceEndpointStrings[ServiceEndpoint.Contacts], this.Settings.ApiKey));
-            // When the action is by the contact, no action_by parameter is added to the address.
-            if (this.ActionBy != ActionBy.Contact)
+            // Default leaves action_by out of the address so the service applies its own default.
+            if (this.ActionBy != ActionBy.Default)
             {
                 endpoint.AppendFormat("&action_by={0}", EnumStrings.ActionByStrings[this.ActionBy]);
             }

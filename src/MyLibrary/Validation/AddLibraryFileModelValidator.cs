@@ -14,7 +14,7 @@ namespace LannoMex.MyLibrary.Validation
             this.RuleFor(m => m.FileName)
                 .NotEmpty()
                     .WithMessage("You must specify a file name.")
-                .Length(5, 80)
+                .Length(1, 80)
                     .WithMessage("The max file name length is 80 characters.");
 
             this.RuleFor(m => m.FolderId)
