@@ -42,9 +42,7 @@ namespace LannoMex.EventSpotEvents
             // The wrapper model only carries the id for validation and for building the endpoint.
             // The PATCH body is the array above, so the server receives a list of operations
             // rather than an event.
-            var result = await webServiceRequest.PatchDeserializedAsync<IEnumerable<PublishCancelModel>, Event>(new Uri(cancelEventModel.GenerateEndpoint(settings)), settings.AuthToken, eventSpotModel);
-
-            return result;
+            return await webServiceRequest.PatchDeserializedAsync<IEnumerable<PublishCancelModel>, Event>(new Uri(cancelEventModel.GenerateEndpoint(settings)), settings.AuthToken, eventSpotModel);
         }
 
         public async Task<Event> CreateEventAsync(Event eventSpotEvent)
@@ -58,9 +56,7 @@ namespace LannoMex.EventSpotEvents
             // The event object is both the request body and the type of the result, so the
             // returned instance comes from the server response and is a separate object from the
             // argument.
-            var result = await webServiceRequest.PostDeserializedAsync<Event, Event>(new Uri(createEventModel.GenerateEndpoint(settings)), settings.AuthToken, eventSpotEvent);
-
-            return result;
+            return await webServiceRequest.PostDeserializedAsync<Event, Event>(new Uri(createEventModel.GenerateEndpoint(settings)), settings.AuthToken, eventSpotEvent);
         }
 
         public async Task<EventFee> CreateEventFeeAsync(string eventId, EventFee eventFee)
@@ -71,9 +67,7 @@ namespace LannoMex.EventSpotEvents
 
             // The fee itself is posted. EventId reaches the server only through the generated
             // endpoint.
-            var result = await webServiceRequest.PostDeserializedAsync<EventFee, EventFee>(new Uri(createEventFeeModel.GenerateEndpoint(settings)), settings.AuthToken, eventFee);
-
-            return result;
+            return await webServiceRequest.PostDeserializedAsync<EventFee, EventFee>(new Uri(createEventFeeModel.GenerateEndpoint(settings)), settings.AuthToken, eventFee);
         }
 
         public async Task<Item> CreateItemAsync(string eventId, Item item)
@@ -82,9 +76,7 @@ namespace LannoMex.EventSpotEvents
 
             validationService.Validate(createEventItemModel);
 
-            var result = await webServiceRequest.PostDeserializedAsync<Item, Item>(new Uri(createEventItemModel.GenerateEndpoint(settings)), settings.AuthToken, item);
-
-            return result;
+            return await webServiceRequest.PostDeserializedAsync<Item, Item>(new Uri(createEventItemModel.GenerateEndpoint(settings)), settings.AuthToken, item);
         }
 
         public async Task<ItemAttribute> CreateItemAttributeAsync(string eventId, string itemId, ItemAttribute itemAttribute)
@@ -95,9 +87,7 @@ namespace LannoMex.EventSpotEvents
 
             // Both parent ids appear only in the endpoint. The attribute body does not need to
             // carry them.
-            var result = await webServiceRequest.PostDeserializedAsync<ItemAttribute, ItemAttribute>(new Uri(createItemAttributeModel.GenerateEndpoint(settings)), settings.AuthToken, itemAttribute);
-
-            return result;
+            return await webServiceRequest.PostDeserializedAsync<ItemAttribute, ItemAttribute>(new Uri(createItemAttributeModel.GenerateEndpoint(settings)), settings.AuthToken, itemAttribute);
         }
 
         /// <summary>
@@ -112,9 +102,7 @@ namespace LannoMex.EventSpotEvents
 
             validationService.Validate(createPromoCodeModel);
 
-            var result = await webServiceRequest.PostDeserializedAsync<T, PromoCodeResponse>(new Uri(createPromoCodeModel.GenerateEndpoint(settings)), settings.AuthToken, promoCode);
-
-            return result;
+            return await webServiceRequest.PostDeserializedAsync<T, PromoCodeResponse>(new Uri(createPromoCodeModel.GenerateEndpoint(settings)), settings.AuthToken, promoCode);
         }
 
         public async Task DeleteEventFeeAsync(string eventId, string feeId)
@@ -161,9 +149,7 @@ namespace LannoMex.EventSpotEvents
 
             validationService.Validate(eventSpotModel);
 
-            var result = await webServiceRequest.GetDeserializedAsync<Event>(new Uri(eventSpotModel.GenerateEndpoint(settings)), settings.AuthToken);
-
-            return result;
+            return await webServiceRequest.GetDeserializedAsync<Event>(new Uri(eventSpotModel.GenerateEndpoint(settings)), settings.AuthToken);
         }
 
         public async Task<EventFee> GetEventFeeAsync(string eventId, string feeId)
@@ -172,9 +158,7 @@ namespace LannoMex.EventSpotEvents
 
             validationService.Validate(getEventFeeModel);
 
-            var result = await webServiceRequest.GetDeserializedAsync<EventFee>(new Uri(getEventFeeModel.GenerateEndpoint(settings)), settings.AuthToken);
-
-            return result;
+            return await webServiceRequest.GetDeserializedAsync<EventFee>(new Uri(getEventFeeModel.GenerateEndpoint(settings)), settings.AuthToken);
         }
 
         public async Task<IEnumerable<EventFee>> GetEventFeesAsync(string eventId)
@@ -183,9 +167,7 @@ namespace LannoMex.EventSpotEvents
 
             validationService.Validate(getEventFeesModel);
 
-            var result = await webServiceRequest.GetDeserializedAsync<IEnumerable<EventFee>>(new Uri(getEventFeesModel.GenerateEndpoint(settings)), settings.AuthToken);
-
-            return result;
+            return await webServiceRequest.GetDeserializedAsync<IEnumerable<EventFee>>(new Uri(getEventFeesModel.GenerateEndpoint(settings)), settings.AuthToken);
         }
 
         public async Task<EventRegistrant> GetEventRegistrantAsync(string eventId, string registrantId)
@@ -194,9 +176,7 @@ namespace LannoMex.EventSpotEvents
 
             validationService.Validate(getEventRegistrantModel);
 
-            var result = await webServiceRequest.GetDeserializedAsync<EventRegistrant>(new Uri(getEventRegistrantModel.GenerateEndpoint(settings)), settings.AuthToken);
-
-            return result;
+            return await webServiceRequest.GetDeserializedAsync<EventRegistrant>(new Uri(getEventRegistrantModel.GenerateEndpoint(settings)), settings.AuthToken);
         }
 
         /// <summary>
@@ -211,9 +191,7 @@ namespace LannoMex.EventSpotEvents
 
             // The result is a single page. Reaching further registrants depends on the paging data
             // in PaginatedResult, not on this method.
-            var result = await webServiceRequest.GetDeserializedAsync<PaginatedResult<EventRegistrant>>(new Uri(getEventRegistrantsModel.GenerateEndpoint(settings)), settings.AuthToken);
-
-            return result;
+            return await webServiceRequest.GetDeserializedAsync<PaginatedResult<EventRegistrant>>(new Uri(getEventRegistrantsModel.GenerateEndpoint(settings)), settings.AuthToken);
         }
 
         /// <summary>
@@ -228,9 +206,7 @@ namespace LannoMex.EventSpotEvents
 
             // Items are typed as EventResponse, not Event, so a listed entry is a different shape
             // from what GetEventAsync returns.
-            var result = await webServiceRequest.GetDeserializedAsync<PaginatedResult<EventResponse>>(new Uri(getEventsModel.GenerateEndpoint(settings)), settings.AuthToken);
-
-            return result;
+            return await webServiceRequest.GetDeserializedAsync<PaginatedResult<EventResponse>>(new Uri(getEventsModel.GenerateEndpoint(settings)), settings.AuthToken);
         }
 
         public async Task<Item> GetItemAsync(string eventId, string itemId)
@@ -239,9 +215,7 @@ namespace LannoMex.EventSpotEvents
 
             validationService.Validate(getItemModel);
 
-            var result = await webServiceRequest.GetDeserializedAsync<Item>(new Uri(getItemModel.GenerateEndpoint(settings)), settings.AuthToken);
-
-            return result;
+            return await webServiceRequest.GetDeserializedAsync<Item>(new Uri(getItemModel.GenerateEndpoint(settings)), settings.AuthToken);
         }
 
         public async Task<ItemAttribute> GetItemAttributeAsync(string eventId, string itemId, string attributeId)
@@ -250,9 +224,7 @@ namespace LannoMex.EventSpotEvents
 
             validationService.Validate(getItemAttributeModel);
 
-            var result = await webServiceRequest.GetDeserializedAsync<ItemAttribute>(new Uri(getItemAttributeModel.GenerateEndpoint(settings)), settings.AuthToken);
-
-            return result;
+            return await webServiceRequest.GetDeserializedAsync<ItemAttribute>(new Uri(getItemAttributeModel.GenerateEndpoint(settings)), settings.AuthToken);
         }
 
         public async Task<IEnumerable<Item>> GetItemsAsync(string eventId)
@@ -261,9 +233,7 @@ namespace LannoMex.EventSpotEvents
 
             validationService.Validate(getItemsModel);
 
-            var result = await webServiceRequest.GetDeserializedAsync<IEnumerable<Item>>(new Uri(getItemsModel.GenerateEndpoint(settings)), settings.AuthToken);
-
-            return result;
+            return await webServiceRequest.GetDeserializedAsync<IEnumerable<Item>>(new Uri(getItemsModel.GenerateEndpoint(settings)), settings.AuthToken);
         }
 
         public async Task<IEnumerable<ItemAttribute>> GetItemAttributesAsync(string eventId, string itemId)
@@ -272,9 +242,7 @@ namespace LannoMex.EventSpotEvents
 
             validationService.Validate(getItemAttributesModel);
 
-            var result = await webServiceRequest.GetDeserializedAsync<IEnumerable<ItemAttribute>>(new Uri(getItemAttributesModel.GenerateEndpoint(settings)), settings.AuthToken);
-
-            return result;
+            return await webServiceRequest.GetDeserializedAsync<IEnumerable<ItemAttribute>>(new Uri(getItemAttributesModel.GenerateEndpoint(settings)), settings.AuthToken);
         }
 
         public async Task<PromoCodeResponse> GetPromoCodeAsync(string eventId, string promoCodeId)
@@ -285,9 +253,7 @@ namespace LannoMex.EventSpotEvents
 
             // A single promo code comes back as PromoCodeResponse, the same type that the create
             // and update calls return.
-            var result = await webServiceRequest.GetDeserializedAsync<PromoCodeResponse>(new Uri(getPromoCodeModel.GenerateEndpoint(settings)), settings.AuthToken);
-
-            return result;
+            return await webServiceRequest.GetDeserializedAsync<PromoCodeResponse>(new Uri(getPromoCodeModel.GenerateEndpoint(settings)), settings.AuthToken);
         }
 
         public async Task<IEnumerable<PromoCodeResponse>> GetPromoCodesAsync(string eventId)
@@ -296,9 +262,7 @@ namespace LannoMex.EventSpotEvents
 
             validationService.Validate(getPromoCodesModel);
 
-            var result = await webServiceRequest.GetDeserializedAsync<IEnumerable<PromoCodeResponse>>(new Uri(getPromoCodesModel.GenerateEndpoint(settings)), settings.AuthToken);
-
-            return result;
+            return await webServiceRequest.GetDeserializedAsync<IEnumerable<PromoCodeResponse>>(new Uri(getPromoCodesModel.GenerateEndpoint(settings)), settings.AuthToken);
         }
 
         public async Task<Event> PublishEventAsync(string eventId)
@@ -312,9 +276,7 @@ namespace LannoMex.EventSpotEvents
 
             // The PATCH body is the one-element array, not the event, so no other event fields can
             // change through this call.
-            var result = await webServiceRequest.PatchDeserializedAsync<IEnumerable<PublishCancelModel>, Event>(new Uri(publishEventModel.GenerateEndpoint(settings)), settings.AuthToken, eventSpotModel);
-
-            return result;
+            return await webServiceRequest.PatchDeserializedAsync<IEnumerable<PublishCancelModel>, Event>(new Uri(publishEventModel.GenerateEndpoint(settings)), settings.AuthToken, eventSpotModel);
         }
 
         public async Task<Event> UpdateEventAsync(string eventId, Event eventSpotEvent)
@@ -325,9 +287,7 @@ namespace LannoMex.EventSpotEvents
 
             // PUT sends the whole event. Fields the caller leaves unset are sent as they stand,
             // not merged with the stored event.
-            var result = await webServiceRequest.PutDeserializedAsync<Event, Event>(new Uri(updateEventModel.GenerateEndpoint(settings)), settings.AuthToken, eventSpotEvent);
-
-            return result;
+            return await webServiceRequest.PutDeserializedAsync<Event, Event>(new Uri(updateEventModel.GenerateEndpoint(settings)), settings.AuthToken, eventSpotEvent);
         }
 
         public async Task<EventFee> UpdateEventFeeAsync(string eventId, string feeId, EventFee eventFee)
@@ -338,9 +298,7 @@ namespace LannoMex.EventSpotEvents
 
             // The fee id travels in the endpoint, so the id inside the fee body does not pick
             // which fee is replaced.
-            var result = await webServiceRequest.PutDeserializedAsync<EventFee, EventFee>(new Uri(updateEventFeeModel.GenerateEndpoint(settings)), settings.AuthToken, eventFee);
-
-            return result;
+            return await webServiceRequest.PutDeserializedAsync<EventFee, EventFee>(new Uri(updateEventFeeModel.GenerateEndpoint(settings)), settings.AuthToken, eventFee);
         }
 
         public async Task<Item> UpdateItemAsync(string eventId, string itemId, Item item)
@@ -350,9 +308,7 @@ namespace LannoMex.EventSpotEvents
             validationService.Validate(updateItemModel);
 
             // The target item is chosen by the ids in the endpoint, not by any id inside the item.
-            var result = await webServiceRequest.PutDeserializedAsync<Item, Item>(new Uri(updateItemModel.GenerateEndpoint(settings)), settings.AuthToken, item);
-
-            return result;
+            return await webServiceRequest.PutDeserializedAsync<Item, Item>(new Uri(updateItemModel.GenerateEndpoint(settings)), settings.AuthToken, item);
         }
 
         public async Task<ItemAttribute> UpdateItemAttributeAsync(string eventId, string itemId, string attributeId, ItemAttribute itemAttribute)
@@ -362,9 +318,7 @@ namespace LannoMex.EventSpotEvents
             validationService.Validate(updateItemAttributeModel);
 
             // Three ids go into the endpoint. The attribute body only supplies the new contents.
-            var result = await webServiceRequest.PutDeserializedAsync<ItemAttribute, ItemAttribute>(new Uri(updateItemAttributeModel.GenerateEndpoint(settings)), settings.AuthToken, itemAttribute);
-
-            return result;
+            return await webServiceRequest.PutDeserializedAsync<ItemAttribute, ItemAttribute>(new Uri(updateItemAttributeModel.GenerateEndpoint(settings)), settings.AuthToken, itemAttribute);
         }
 
         public async Task<PromoCodeResponse> UpdatePromoCodeAsync<T>(string eventId, string promoCodeId, T promoCode)
@@ -377,9 +331,7 @@ namespace LannoMex.EventSpotEvents
 
             // As with creation, the body is serialized as T, and the reply is read as
             // PromoCodeResponse, not as T.
-            var result = await webServiceRequest.PutDeserializedAsync<T, PromoCodeResponse>(new Uri(updatePromoCodeModel.GenerateEndpoint(settings)), settings.AuthToken, promoCode);
-
-            return result;
+            return await webServiceRequest.PutDeserializedAsync<T, PromoCodeResponse>(new Uri(updatePromoCodeModel.GenerateEndpoint(settings)), settings.AuthToken, promoCode);
         }
     }
 }
