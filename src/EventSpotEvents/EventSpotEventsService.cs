@@ -34,7 +34,7 @@ namespace LannoMex.EventSpotEvents
             // The flag passed here is the only difference from PublishEventAsync, which passes
             // false. Both send a one-element array by PATCH to the same single-event endpoint that
             // GetEventAsync reads from.
-            var eventSpotModel = new PublishCancelModel[] { new PublishCancelModel(true) };
+            var statusPatch = new PublishCancelModel[] { new PublishCancelModel(true) };
             var cancelEventModel = new EventSpotIndividualModel() { EventId = eventId };
 
             validationService.Validate(cancelEventModel);
@@ -42,7 +42,7 @@ namespace LannoMex.EventSpotEvents
             // The wrapper model only carries the id for validation and for building the endpoint.
             // The PATCH body is the array above, so the server receives a list of operations
             // rather than an event.
-            return await webServiceRequest.PatchDeserializedAsync<IEnumerable<PublishCancelModel>, Event>(new Uri(cancelEventModel.GenerateEndpoint(settings)), settings.AuthToken, eventSpotModel);
+            return await webServiceRequest.PatchDeserializedAsync<IEnumerable<PublishCancelModel>, Event>(new Uri(cancelEventModel.GenerateEndpoint(settings)), settings.AuthToken, statusPatch);
         }
 
         public async Task<Event> CreateEventAsync(Event eventSpotEvent)
@@ -269,14 +269,14 @@ namespace LannoMex.EventSpotEvents
         {
             // This mirrors CancelEventAsync, which passes true. Keep the two flags opposite, or
             // publish and cancel will send the same body.
-            var eventSpotModel = new PublishCancelModel[] { new PublishCancelModel(false) };
+            var statusPatch = new PublishCancelModel[] { new PublishCancelModel(false) };
             var publishEventModel = new EventSpotIndividualModel() { EventId = eventId };
 
             validationService.Validate(publishEventModel);
 
             // The PATCH body is the one-element array, not the event, so no other event fields can
             // change through this call.
-            return await webServiceRequest.PatchDeserializedAsync<IEnumerable<PublishCancelModel>, Event>(new Uri(publishEventModel.GenerateEndpoint(settings)), settings.AuthToken, eventSpotModel);
+            return await webServiceRequest.PatchDeserializedAsync<IEnumerable<PublishCancelModel>, Event>(new Uri(publishEventModel.GenerateEndpoint(settings)), settings.AuthToken, statusPatch);
         }
 
         public async Task<Event> UpdateEventAsync(string eventId, Event eventSpotEvent)
