@@ -12,7 +12,7 @@ namespace LannoMex.Helpers
 
         public TypeEnumConverter()
         {
-            lookup = EnumStrings.GetEnumMappings<T1>() as BiLookup<T1, string>;
+            lookup = EnumStrings.GetEnumMappings<T1>();
         }
 
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
